@@ -129,6 +129,7 @@ public class StoreManager_Yodo1 : StoreManager
             {
                 Yodo1SDKManager.showInterstitialAd(Yodo1SDKManager.VideoStatus.RELIVE);
                 isShowAD = true;
+                StartCoroutine(LockTime());
             }
         }
     }

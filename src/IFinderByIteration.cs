@@ -1,0 +1,4 @@
+public interface IFinderByIteration
+{
+    bool isVaild(UnityEngine.Transform node);
+}
